@@ -31,7 +31,8 @@ namespace ConfigurationSystemTrayApp
             // Application.Run blocks, so the message loop gets its own thread and the caller
             // returns at once.
             Thread thread = new Thread(new ThreadStart(InitializeThread));
-            
+            // Dialogs, the clipboard and drag-and-drop need a single-threaded apartment.
+            thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
         }
 
