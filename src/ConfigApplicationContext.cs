@@ -18,7 +18,7 @@ namespace ConfigurationSystemTrayApp
         private NotifyIcon notifyIcon;
         private FactSetOnDemand fsod;
 
-        private ConfigurationWindow cf;
+        private ConfigurationWindow configurationWindow;
 
         private DocumentFetcher documentFetcher;
 
@@ -97,8 +97,8 @@ namespace ConfigurationSystemTrayApp
             
             // A new window is created on each open, so repeated clicks can show several windows at
             // once.
-            cf = new ConfigurationWindow(fsod, documentFetcher);
-            cf.Show();
+            configurationWindow = new ConfigurationWindow(fsod, documentFetcher);
+            configurationWindow.Show();
         }
 
         private void notifyIcon_DoubleClick(object sender, EventArgs e)

@@ -33,9 +33,9 @@ public class TrayTests
     {
         NotifyIcon icon = Get<NotifyIcon>("notifyIcon");
         icon.ContextMenu.MenuItems[0].PerformClick();
-        ConfigurationWindow first = Get<ConfigurationWindow>("cf");
+        ConfigurationWindow first = Get<ConfigurationWindow>("configurationWindow");
         typeof(NotifyIcon).GetMethod("OnDoubleClick", Private).Invoke(icon, new Object[] { EventArgs.Empty });
-        ConfigurationWindow second = Get<ConfigurationWindow>("cf");
+        ConfigurationWindow second = Get<ConfigurationWindow>("configurationWindow");
         Assert.NotSame(first, second);
         Assert.True(first.Visible && second.Visible);
     }
